@@ -1,0 +1,9 @@
+using System;
+
+namespace PlanCreator
+{
+    public interface IPlan
+    {
+        bool Contains(UInt32 sn);
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace PlanCreator
+{
+    public enum eTypZmenyPlanu
+    {
+        Others,
+        Load,
+        Save,
+        Import,
+        Added
+    }
+}
