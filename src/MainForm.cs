@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
+using System.Resources;
 using System.Windows.Forms;
 
 namespace PlanCreator {
@@ -15,10 +17,14 @@ namespace PlanCreator {
 		public static readonly string DEF_PATH_PLAN = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "PlanCreator", "Plans");
 		// Jméno souboru globálního plánu ve složce základny.
 		private const string GLOBAL_PLAN = "GlobalPlan.dat";
+		private static readonly ResourceManager texty = new ResourceManager(typeof(MainForm));
 
 		private TBase zakladna;
 		private GlobalPlan.GlobalPlan globalPlan;
 		private Plan.Plan plan;
+		// Blok zapamatovaný ke vložení a zda byl vyjmut.
+		private Id schranka;
+		private bool vyjmout;
 
 		public MainForm(string planFile) {
 			InitializeComponent();
@@ -34,6 +40,146 @@ namespace PlanCreator {
 			zakladna = new TBase(cesta, true);
 			globalPlan = new GlobalPlan.GlobalPlan(Path.Combine(cesta, GLOBAL_PLAN));
 			plan.Zakladna = zakladna;
+			tvZakladna.Nodes.Clear();
+			NactiPodbloky(tvZakladna.Nodes, new Id());
+			schranka = null;
+			ObnovStav();
+		}
+
+		private static string NazevUrovne(int uroven) {
+			return (string)Properties.Settings.Default["NameU" + uroven];
+		}
+
+		/// <summary>
+		/// Naplní uzly bloky pod daným blokem. Blok bez textu ukazuje název své úrovně.
+		/// </summary>
+		private void NactiPodbloky(TreeNodeCollection uzly, Id rodic) {
+			uzly.Clear();
+			Id id = rodic.GetFirstSubId();
+			foreach (string text in zakladna.GetItems(rodic)) {
+				TreeNode uzel = uzly.Add(text.Length > 0 ? text : NazevUrovne(id.Uroven));
+				uzel.Tag = id;
+				if (id.Uroven < 6) uzel.Nodes.Add(new TreeNode());   // podbloky se načtou až při rozbalení
+				id = id.GetInc();
+			}
+		}
+
+		/// <summary>
+		/// Najde uzel bloku, cestu k němu rozbalí. Pro kořen vrací null.
+		/// </summary>
+		private TreeNode NajdiUzel(Id id) {
+			TreeNode uzel = null;
+			for (int i = 0; i < id.Uroven; i++) {
+				if (uzel != null) uzel.Expand();
+				uzel = (uzel == null ? tvZakladna.Nodes : uzel.Nodes)[id[i] - 1];
+			}
+			return uzel;
+		}
+
+		/// <summary>
+		/// Po úpravě základny ji předá plánu a ve stromu znovu načte podbloky daných bloků.
+		/// </summary>
+		private void PoZmeneZakladny(params Id[] rodice) {
+			plan.Zakladna = zakladna;
+			foreach (Id rodic in rodice) {
+				TreeNode uzel = NajdiUzel(rodic);
+				NactiPodbloky(uzel == null ? tvZakladna.Nodes : uzel.Nodes, rodic);
+				if (uzel != null) uzel.Expand();
+			}
+			ObnovStav();
+		}
+
+		private Id VybranyBlok() {
+			return tvZakladna.SelectedNode == null ? null : tvZakladna.SelectedNode.Tag as Id;
+		}
+
+		private void ObnovStav() {
+			Id blok = VybranyBlok();
+			mnuPridatBlok.Enabled = tvZakladna.SelectedNode == null || (blok != null && blok.Uroven < 6);
+			mnuPrejmenovat.Enabled = mnuSmazat.Enabled = mnuKopirovat.Enabled = mnuVyjmout.Enabled = blok != null;
+			// Vyjmutý blok jde jen pod jiný blok o úroveň výš, aby ser. čísla pod ním měla dál 6 úrovní.
+			mnuVlozit.Enabled = blok != null && schranka != null && blok.Uroven < 6 && !blok.EqualsParrent(schranka)
+				&& (!vyjmout || (blok.Uroven == schranka.Uroven - 1 && !blok.Equals(schranka.GetParrent())));
+			lblBlok.Text = blok == null ? "" : NazevUrovne(blok.Uroven) + " " + blok;
+		}
+
+		private void tvZakladna_BeforeExpand(object sender, TreeViewCancelEventArgs e) {
+			NactiPodbloky(e.Node.Nodes, (Id)e.Node.Tag);
+		}
+
+		private void tvZakladna_AfterSelect(object sender, TreeViewEventArgs e) {
+			ObnovStav();
+		}
+
+		private void tvZakladna_MouseDown(object sender, MouseEventArgs e) {
+			// Klepnutím mimo bloky se výběr zruší, aby šel přidat blok nejvyšší úrovně.
+			if (tvZakladna.GetNodeAt(e.Location) == null) {
+				tvZakladna.SelectedNode = null;
+				ObnovStav();
+			}
+		}
+
+		private void tvZakladna_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e) {
+			e.CancelEdit = !(e.Node.Tag is Id);
+		}
+
+		private void tvZakladna_AfterLabelEdit(object sender, NodeLabelEditEventArgs e) {
+			if (string.IsNullOrEmpty(e.Label)) {
+				e.CancelEdit = true;
+				return;
+			}
+			zakladna[(Id)e.Node.Tag] = e.Label;
+		}
+
+		private void mnuPridatBlok_Click(object sender, EventArgs e) {
+			Id rodic = VybranyBlok() ?? new Id();
+			Id id = rodic.GetFirstSubId();
+			string text = NazevUrovne(id.Uroven);
+			if (zakladna.IsFirstFreeItem(rodic)) {
+				zakladna[id] = text;
+			} else {
+				id = new Id(rodic.ToArray().Concat(new[] { zakladna.GetItems(rodic).Count() + 1 }).ToArray());
+				zakladna.Add(text, id);
+			}
+			PoZmeneZakladny(rodic);
+			tvZakladna.SelectedNode = NajdiUzel(id);
+			tvZakladna.SelectedNode.BeginEdit();
+		}
+
+		private void mnuPrejmenovat_Click(object sender, EventArgs e) {
+			tvZakladna.SelectedNode.BeginEdit();
+		}
+
+		private void mnuSmazat_Click(object sender, EventArgs e) {
+			Id id = VybranyBlok();
+			if (MessageBox.Show(this, string.Format(texty.GetString("mesSmazat"), tvZakladna.SelectedNode.Text), Text,
+					MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+			zakladna.Delete(id);
+			globalPlan.Delete(id.ToByteArray(), true);
+			globalPlan.Save();
+			schranka = null;
+			PoZmeneZakladny(id.GetParrent());
+		}
+
+		private void mnuZapamatovat_Click(object sender, EventArgs e) {
+			schranka = VybranyBlok();
+			vyjmout = sender == mnuVyjmout;
+			ObnovStav();
+		}
+
+		private void mnuVlozit_Click(object sender, EventArgs e) {
+			Id cil = VybranyBlok();
+			byte[] nove = zakladna.Copy(schranka, cil);
+			if (vyjmout) {
+				zakladna.Delete(schranka);
+				globalPlan.Move(schranka.ToByteArray(), nove);
+				globalPlan.Save();
+				Id zdroj = schranka;
+				schranka = null;
+				PoZmeneZakladny(zdroj.GetParrent(), cil);
+			} else {
+				PoZmeneZakladny(cil);
+			}
 		}
 
 		private void mnuNastaveni_Click(object sender, EventArgs e) {

@@ -120,7 +120,9 @@ namespace PlanCreator {
 
 		private string GetItem(int[] idxNew) {
 			Load();
-
+			// Po smazání posledního prvku úrovně už první prvek v poli není, je prázdný.
+			if ((idxNew[0] >= _rows) || (idxNew[1] >= _cols))
+				return null;
 			return _items[idxNew[0], idxNew[1]];
 		}
 

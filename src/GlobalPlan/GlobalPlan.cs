@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace PlanCreator.GlobalPlan {
 	/// <summary>
@@ -265,7 +266,7 @@ namespace PlanCreator.GlobalPlan {
 		/// Posouvání se týká jen posledního prvku zadaného ID.
 		/// </summary>
 		/// <param name="baseId">Úplné ID smazané položky</param>
-		/// <param name="withShift">Pokud je true provede se, v celém plánu, posunutí dalších položek o 1 výš.</param>
+		/// <param name="withShift">Pokud je true provede se posunutí dalších položek téhož rodiče o 1 výš.</param>
 		/// <returns>Vrací počet smazaných položek.</returns>
 		/// <exception cref="System.IndexOutOfRangeException">Velikost ID je neplatná!</exception>
 		public int Delete(byte[] baseId, bool withShift) {
@@ -296,7 +297,7 @@ namespace PlanCreator.GlobalPlan {
 								_ds++;
 						} else {
 							// Pokud je WithShift true provádí se posun o 1 výš.
-							if (withShift == true && _items[_i].BaseId[1] > baseId[1]) {
+							if (withShift == true && _items[_i].BaseId.Take(1).SequenceEqual(baseId.Take(1)) && _items[_i].BaseId[1] > baseId[1]) {
 								_items[_i].BaseId[1]--;
 							}
 							// Pokud byl nalezen mazaný prvek, posunují se vyšší prvky o to kolikrát se mazalo.
@@ -315,7 +316,7 @@ namespace PlanCreator.GlobalPlan {
 						}
 						else {
 							// Pokud je WithShift true provádí se posun o 1 výš.
-							if (withShift == true && _items[_i].BaseId[2] > baseId[2]) {
+							if (withShift == true && _items[_i].BaseId.Take(2).SequenceEqual(baseId.Take(2)) && _items[_i].BaseId[2] > baseId[2]) {
 								_items[_i].BaseId[2]--;
 							}
 							// Pokud byl nalezen mazaný prvek, posunují se vyšší prvky o to kolikrát se mazalo.
@@ -335,7 +336,7 @@ namespace PlanCreator.GlobalPlan {
 						}
 						else {
 							// Pokud je WithShift true provádí se posun o 1 výš.
-							if (withShift == true && _items[_i].BaseId[3] > baseId[3]) {
+							if (withShift == true && _items[_i].BaseId.Take(3).SequenceEqual(baseId.Take(3)) && _items[_i].BaseId[3] > baseId[3]) {
 								_items[_i].BaseId[3]--;
 							}
 							// Pokud byl nalezen mazaný prvek, posunují se vyšší prvky o to kolikrát se mazalo.
@@ -356,7 +357,7 @@ namespace PlanCreator.GlobalPlan {
 						}
 						else {
 							// Pokud je WithShift true provádí se posun o 1 výš.
-							if (withShift == true && _items[_i].BaseId[4] > baseId[4]) {
+							if (withShift == true && _items[_i].BaseId.Take(4).SequenceEqual(baseId.Take(4)) && _items[_i].BaseId[4] > baseId[4]) {
 								_items[_i].BaseId[4]--;
 							}
 							// Pokud byl nalezen mazaný prvek, posunují se vyšší prvky o to kolikrát se mazalo.
@@ -378,7 +379,7 @@ namespace PlanCreator.GlobalPlan {
 						}
 						else {
 							// Pokud je WithShift true provádí se posun o 1 výš.
-							if (withShift == true && _items[_i].BaseId[5] > baseId[5]) {
+							if (withShift == true && _items[_i].BaseId.Take(5).SequenceEqual(baseId.Take(5)) && _items[_i].BaseId[5] > baseId[5]) {
 								_items[_i].BaseId[5]--;
 							}
 							// Pokud byl nalezen mazaný prvek, posunují se vyšší prvky o to kolikrát se mazalo.

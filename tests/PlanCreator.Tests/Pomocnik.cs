@@ -23,6 +23,13 @@ namespace PlanCreator.Tests {
 		/// </summary>
 		public static MainForm NoveOkno(string planFile = null) {
 			Properties.Settings.Default.BasePath = NovaSlozka();
+			return OtevriOkno(planFile);
+		}
+
+		/// <summary>
+		/// Otevře hlavní okno nad základnou z nastavení.
+		/// </summary>
+		public static MainForm OtevriOkno(string planFile = null) {
 			Properties.Settings.Default.PlanPath = NovaSlozka();
 			MainForm okno = new MainForm(planFile);
 			okno.Show();
@@ -30,8 +37,15 @@ namespace PlanCreator.Tests {
 			return okno;
 		}
 
-		public static ToolStripMenuItem Menu(Form okno, string jmeno) {
-			return (ToolStripMenuItem)typeof(MainForm).GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno);
+		public static ToolStripMenuItem Menu(MainForm okno, string jmeno) {
+			return Pole<ToolStripMenuItem>(okno, jmeno);
+		}
+
+		/// <summary>
+		/// Soukromé pole hlavního okna (prvek okna nebo jeho data).
+		/// </summary>
+		public static T Pole<T>(MainForm okno, string jmeno) {
+			return (T)typeof(MainForm).GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno);
 		}
 
 		public static T Prvek<T>(Control rodic, string jmeno) where T : Control {
