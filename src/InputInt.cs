@@ -13,6 +13,7 @@ namespace PlanCreator {
 		}
 
 		private void DefaultButtonForm_Load(object sender, EventArgs e) {
+			intVstup_ValueChanged(intVstup, e);   // i výchozí číslo už může být v plánu
 			intVstup.Focus();
 		}
 

@@ -55,11 +55,18 @@ namespace PlanCreator {
 		/// </summary>
 		private void NactiPodbloky(TreeNodeCollection uzly, Id rodic) {
 			uzly.Clear();
+			if (rodic.Uroven == 6) {
+				// Pod blokem 6. úrovně jsou jeho ser. čísla z globálního plánu.
+				foreach (GlobalPlan.Item item in globalPlan.GetItems(rodic.ToByteArray()))
+					uzly.Add(item.Sn.ToString()).Tag = item.Sn;
+				return;
+			}
 			Id id = rodic.GetFirstSubId();
 			foreach (string text in zakladna.GetItems(rodic)) {
 				TreeNode uzel = uzly.Add(text.Length > 0 ? text : NazevUrovne(id.Uroven));
 				uzel.Tag = id;
 				if (id.Uroven < 6) uzel.Nodes.Add(new TreeNode());   // podbloky se načtou až při rozbalení
+				else NactiPodbloky(uzel.Nodes, id);
 				id = id.GetInc();
 			}
 		}
@@ -100,7 +107,9 @@ namespace PlanCreator {
 			// Vyjmutý blok jde jen pod jiný blok o úroveň výš, aby ser. čísla pod ním měla dál 6 úrovní.
 			mnuVlozit.Enabled = blok != null && schranka != null && blok.Uroven < 6 && !blok.EqualsParrent(schranka)
 				&& (!vyjmout || (blok.Uroven == schranka.Uroven - 1 && !blok.Equals(schranka.GetParrent())));
-			lblBlok.Text = blok == null ? "" : NazevUrovne(blok.Uroven) + " " + blok;
+			mnuPriradit.Enabled = blok != null && blok.Uroven == 6;
+			mnuOdebrat.Enabled = tvZakladna.SelectedNode != null && tvZakladna.SelectedNode.Tag is uint;
+			lblBlok.Text = blok == null ? "" : string.Format(texty.GetString("mesBlok"), NazevUrovne(blok.Uroven), blok, globalPlan.GetCount(blok.ToByteArray()));
 		}
 
 		private void tvZakladna_BeforeExpand(object sender, TreeViewCancelEventArgs e) {
@@ -191,6 +200,25 @@ namespace PlanCreator {
 				Properties.Settings.Default.Save();
 				if (vysledek == DialogResult.OK) OtevriZakladnu();
 			}
+		}
+
+		private void mnuPriradit_Click(object sender, EventArgs e) {
+			Id id = VybranyBlok();
+			using (InputInt dlg = new InputInt(texty.GetString("mesPriradit"), globalPlan)) {
+				if (dlg.ShowDialog(this) != DialogResult.OK) return;
+				globalPlan.Add((uint)dlg.Vstup, id.ToByteArray());
+			}
+			globalPlan.Save();
+			NactiPodbloky(tvZakladna.SelectedNode.Nodes, id);
+			tvZakladna.SelectedNode.Expand();
+			ObnovStav();
+		}
+
+		private void mnuOdebrat_Click(object sender, EventArgs e) {
+			globalPlan.Delete((uint)tvZakladna.SelectedNode.Tag);
+			globalPlan.Save();
+			tvZakladna.SelectedNode.Remove();
+			ObnovStav();
 		}
 
 		private void mnuOProgramu_Click(object sender, EventArgs e) {

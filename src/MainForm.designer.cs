@@ -37,6 +37,9 @@ namespace PlanCreator {
 			this.mnuKopirovat = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuVyjmout = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuVlozit = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+			this.mnuPriradit = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuOdebrat = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuNapoveda = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuOProgramu = new System.Windows.Forms.ToolStripMenuItem();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -87,7 +90,10 @@ namespace PlanCreator {
             this.toolStripSeparator2,
             this.mnuKopirovat,
             this.mnuVyjmout,
-            this.mnuVlozit});
+            this.mnuVlozit,
+            this.toolStripSeparator3,
+            this.mnuPriradit,
+            this.mnuOdebrat});
 			this.mnuZakladna.Name = "mnuZakladna";
 			resources.ApplyResources(this.mnuZakladna, "mnuZakladna");
 			// 
@@ -127,6 +133,18 @@ namespace PlanCreator {
 			this.mnuVlozit.Name = "mnuVlozit";
 			resources.ApplyResources(this.mnuVlozit, "mnuVlozit");
 			this.mnuVlozit.Click += new System.EventHandler(this.mnuVlozit_Click);
+			// 
+			// mnuPriradit
+			// 
+			this.mnuPriradit.Name = "mnuPriradit";
+			resources.ApplyResources(this.mnuPriradit, "mnuPriradit");
+			this.mnuPriradit.Click += new System.EventHandler(this.mnuPriradit_Click);
+			// 
+			// mnuOdebrat
+			// 
+			this.mnuOdebrat.Name = "mnuOdebrat";
+			resources.ApplyResources(this.mnuOdebrat, "mnuOdebrat");
+			this.mnuOdebrat.Click += new System.EventHandler(this.mnuOdebrat_Click);
 			// 
 			// mnuNapoveda
 			// 
@@ -209,6 +227,9 @@ namespace PlanCreator {
 		private System.Windows.Forms.ToolStripMenuItem mnuKopirovat;
 		private System.Windows.Forms.ToolStripMenuItem mnuVyjmout;
 		private System.Windows.Forms.ToolStripMenuItem mnuVlozit;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+		private System.Windows.Forms.ToolStripMenuItem mnuPriradit;
+		private System.Windows.Forms.ToolStripMenuItem mnuOdebrat;
 		private System.Windows.Forms.ToolStripMenuItem mnuNapoveda;
 		private System.Windows.Forms.ToolStripMenuItem mnuOProgramu;
 		private System.Windows.Forms.SplitContainer splitContainer1;

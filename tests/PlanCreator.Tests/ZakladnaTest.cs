@@ -51,7 +51,7 @@ namespace PlanCreator.Tests {
 				Assert.Equal(new[] { Properties.Settings.Default.NameU2, "Regál" }, Texty(Uzel(okno, 1)));
 				Assert.Equal(Properties.Settings.Default.NameU6, Uzel(okno, 1, 2, 1, 1, 1, 1).Text);
 				Strom(okno).SelectedNode = Uzel(okno, 1, 2);
-				Assert.Equal(Properties.Settings.Default.NameU2 + " 1-2", Pomocnik.Pole<ToolStripStatusLabel>(okno, "lblBlok").Text);
+				Assert.StartsWith(Properties.Settings.Default.NameU2 + " 1-2 ", Pomocnik.Pole<ToolStripStatusLabel>(okno, "lblBlok").Text);
 			}
 		}
 
@@ -110,6 +110,43 @@ namespace PlanCreator.Tests {
 			gp = new GlobalPlan.GlobalPlan(Path.Combine(slozka, "GlobalPlan.dat"));
 			Assert.Equal(new byte[] { 2, 1, 2, 1, 1, 1 }, gp[2030001]);
 			Assert.Equal(new byte[] { 1, 2, 2, 1, 1, 1 }, gp[2030002]);
+		}
+
+		/// <summary>
+		/// Přiřadí ser. číslo vybranému bloku přes dialog InputInt; vrací, zda dialog číslo přijal.
+		/// </summary>
+		private static bool Prirad(MainForm okno, uint sn, params int[] cesta) {
+			bool prijato = false;
+			Pomocnik.PriDialogu(dlg => {
+				Pomocnik.Prvek<NumericUpDown>(dlg, "intVstup").Value = sn;
+				prijato = Pomocnik.Prvek<Button>(dlg, "btnOK").Enabled;
+				Pomocnik.Prvek<Button>(dlg, prijato ? "btnOK" : "btnCancel").PerformClick();
+			});
+			Klepni(okno, "mnuPriradit", cesta);
+			return prijato;
+		}
+
+		[Fact]
+		public void J4_PriraditAOdebratSerioveCislo() {
+			using (MainForm okno = Pomocnik.NoveOkno()) {
+				Assert.True(Prirad(okno, 2030001, 1, 1, 1, 1, 1, 1));
+				Assert.True(Prirad(okno, 2030002, 1, 1, 1, 1, 1, 1));
+				Assert.False(Prirad(okno, 2030002, 1, 1, 1, 1, 1, 1));
+				bool vychoziPrijato = true;
+				Pomocnik.PriDialogu(dlg => {
+					vychoziPrijato = Pomocnik.Prvek<Button>(dlg, "btnOK").Enabled;
+					dlg.Close();
+				});
+				Pomocnik.Menu(okno, "mnuPriradit").PerformClick();
+				Assert.False(vychoziPrijato);
+				Assert.Equal(new[] { "2030001", "2030002" }, Texty(Uzel(okno, 1, 1, 1, 1, 1, 1)));
+				Klepni(okno, "mnuOdebrat", 1, 1, 1, 1, 1, 1, 1);
+				Strom(okno).SelectedNode = Uzel(okno, 1);
+				Assert.EndsWith(": 1 serial numbers", Pomocnik.Pole<ToolStripStatusLabel>(okno, "lblBlok").Text);
+			}
+			using (MainForm okno = Pomocnik.OtevriOkno()) {
+				Assert.Equal(new[] { "2030002" }, Texty(Uzel(okno, 1, 1, 1, 1, 1, 1)));
+			}
 		}
 
 		[Fact]
