@@ -25,11 +25,15 @@ namespace PlanCreator {
 		// Blok zapamatovaný ke vložení a zda byl vyjmut.
 		private Id schranka;
 		private bool vyjmout;
+		// Zda už čeká obnova zobrazení plánu.
+		private bool obnovit;
 
 		public MainForm(string planFile) {
 			InitializeComponent();
 			plan = planFile == null ? new Plan.Plan() : new Plan.Plan(planFile);
 			OtevriZakladnu();
+			plan.Zmena += plan_Zmena;
+			ObnovPlan();
 		}
 
 		/// <summary>
@@ -109,7 +113,35 @@ namespace PlanCreator {
 				&& (!vyjmout || (blok.Uroven == schranka.Uroven - 1 && !blok.Equals(schranka.GetParrent())));
 			mnuPriradit.Enabled = blok != null && blok.Uroven == 6;
 			mnuOdebrat.Enabled = tvZakladna.SelectedNode != null && tvZakladna.SelectedNode.Tag is uint;
-			lblBlok.Text = blok == null ? "" : string.Format(texty.GetString("mesBlok"), NazevUrovne(blok.Uroven), blok, globalPlan.GetCount(blok.ToByteArray()));
+			mnuPridatSn.Enabled = mnuPriradit.Enabled;
+			mnuPridatZGP.Enabled = mnuOdebratBlok.Enabled = blok != null;
+			mnuOdebratPolozku.Enabled = dgvPlan.CurrentRow != null;
+			mnuOdebratChybne.Enabled = plan.Exist(Plan.fItemStatus.Err);
+			lblBlok.Text = blok == null ? "" : string.Format(texty.GetString("mesBlok"), NazevUrovne(blok.Uroven), blok,
+				globalPlan.GetCount(blok.ToByteArray()), plan.CountAt(blok));
+			lblPlan.Text = string.Format(texty.GetString("mesPlan"), plan.FileName == null ? texty.GetString("mesNovyPlan") : Path.GetFileName(plan.FileName),
+				plan.Count, plan.OkCount, plan.ErrCount());
+		}
+
+		/// <summary>
+		/// Ukáže položky plánu a jeho stav.
+		/// </summary>
+		private void ObnovPlan() {
+			obnovit = false;
+			pbPrubeh.Value = 0;
+			dgvPlan.DataSource = plan.Select(it => new PlanListItem(it.Id, it.Sn, it.BaseId, it.Status)).ToList();
+			ObnovStav();
+		}
+
+		private void plan_Zmena(object sender, ZmenaPlanuEventArg e) {
+			if (e.Typ == eTypZmenyPlanu.Load || e.Typ == eTypZmenyPlanu.Import || e.Typ == eTypZmenyPlanu.Save) {
+				pbPrubeh.Maximum = e.Zpracovat;
+				pbPrubeh.Value = Math.Min(e.Zpracovano, e.Zpracovat);
+			} else if (!obnovit) {
+				// Plán hlásí každou položku zvlášť, zobrazení se obnoví jednou po dokončení příkazu.
+				obnovit = true;
+				BeginInvoke(new MethodInvoker(ObnovPlan));
+			}
 		}
 
 		private void tvZakladna_BeforeExpand(object sender, TreeViewCancelEventArgs e) {
@@ -189,6 +221,116 @@ namespace PlanCreator {
 			} else {
 				PoZmeneZakladny(cil);
 			}
+		}
+
+		/// <summary>
+		/// Zeptá se, zda uložit změny plánu; vrací false, pokud se má akce zrušit.
+		/// </summary>
+		private bool UlozitZmeny() {
+			switch (MessageBox.Show(this, texty.GetString("mesUlozitZmeny"), Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question)) {
+				case DialogResult.Yes: return Ulozit();
+				case DialogResult.No: return true;
+				default: return false;
+			}
+		}
+
+		/// <summary>
+		/// Uloží plán do jeho souboru, plán bez souboru jako nový; vrací, zda se uložil.
+		/// </summary>
+		private bool Ulozit() {
+			if (plan.FileName == null) return UlozitJako();
+			plan.Save(true);
+			return true;
+		}
+
+		private static string SlozkaPlanu() {
+			return Directory.CreateDirectory(Properties.Settings.Default.PlanPath).FullName;
+		}
+
+		private bool UlozitJako() {
+			using (SaveFileDialog dlg = new SaveFileDialog()) {
+				dlg.InitialDirectory = SlozkaPlanu();
+				dlg.OverwritePrompt = false;   // na přepsání se ptá až podle plánu
+				if (dlg.ShowDialog(this) != DialogResult.OK) return false;
+				try {
+					plan.Save(dlg.FileName, false);
+				} catch (FileIsExistsException) {
+					if (MessageBox.Show(this, string.Format(texty.GetString("mesPrepsat"), dlg.FileName), Text,
+							MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return false;
+					plan.Save(dlg.FileName, true);
+				}
+				return true;
+			}
+		}
+
+		private string VyberPlan() {
+			using (OpenFileDialog dlg = new OpenFileDialog()) {
+				dlg.InitialDirectory = SlozkaPlanu();
+				return dlg.ShowDialog(this) == DialogResult.OK ? dlg.FileName : null;
+			}
+		}
+
+		private void mnuNovy_Click(object sender, EventArgs e) {
+			try {
+				plan.Clear(false);
+			} catch (ChangedException) {
+				if (!UlozitZmeny()) return;
+			}
+			// Nový plán ještě nemá soubor, uloží se jako.
+			plan = new Plan.Plan();
+			plan.Zakladna = zakladna;
+			plan.Zmena += plan_Zmena;
+			ObnovPlan();
+		}
+
+		private void mnuOtevrit_Click(object sender, EventArgs e) {
+			string soubor = VyberPlan();
+			if (soubor == null) return;
+			try {
+				plan.Load(soubor, false);
+			} catch (ChangedException) {
+				if (!UlozitZmeny()) return;
+				plan.Load(soubor, true);
+			}
+		}
+
+		private void mnuImport_Click(object sender, EventArgs e) {
+			string soubor = VyberPlan();
+			if (soubor != null) plan.Import(soubor);
+		}
+
+		private void mnuUlozit_Click(object sender, EventArgs e) {
+			Ulozit();
+		}
+
+		private void mnuUlozitJako_Click(object sender, EventArgs e) {
+			UlozitJako();
+		}
+
+		private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
+			e.Cancel = plan.Changed && !UlozitZmeny();
+		}
+
+		private void mnuPridatSn_Click(object sender, EventArgs e) {
+			using (InputInt dlg = new InputInt(texty.GetString("mesPridatSn"), plan)) {
+				if (dlg.ShowDialog(this) == DialogResult.OK) plan.Add((uint)dlg.Vstup, VybranyBlok());
+			}
+		}
+
+		private void mnuPridatZGP_Click(object sender, EventArgs e) {
+			plan.Add(globalPlan.GetItems(VybranyBlok().ToByteArray()));
+		}
+
+		private void mnuOdebratPolozku_Click(object sender, EventArgs e) {
+			plan.RemoveAt(((PlanListItem)dgvPlan.CurrentRow.DataBoundItem).Index);
+		}
+
+		private void mnuOdebratChybne_Click(object sender, EventArgs e) {
+			plan.Remove(Plan.fItemStatus.Err);
+		}
+
+		private void mnuOdebratBlok_Click(object sender, EventArgs e) {
+			plan.Remove(VybranyBlok());
 		}
 
 		private void mnuNastaveni_Click(object sender, EventArgs e) {

@@ -26,6 +26,12 @@ namespace PlanCreator {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.mnuSoubor = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuNovy = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuOtevrit = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuImport = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuUlozit = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuUlozitJako = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
 			this.mnuNastaveni = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.mnuKonec = new System.Windows.Forms.ToolStripMenuItem();
@@ -40,14 +46,29 @@ namespace PlanCreator {
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.mnuPriradit = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuOdebrat = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuPlan = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuPridatSn = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuPridatZGP = new System.Windows.Forms.ToolStripMenuItem();
+			this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+			this.mnuOdebratPolozku = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuOdebratChybne = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuOdebratBlok = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuNapoveda = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuOProgramu = new System.Windows.Forms.ToolStripMenuItem();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.tvZakladna = new System.Windows.Forms.TreeView();
+			this.dgvPlan = new System.Windows.Forms.DataGridView();
+			this.colSn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.colId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.colStatus = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
 			this.lblBlok = new System.Windows.Forms.ToolStripStatusLabel();
+			this.lblPlan = new System.Windows.Forms.ToolStripStatusLabel();
+			this.pbPrubeh = new System.Windows.Forms.ToolStripProgressBar();
 			this.menuStrip1.SuspendLayout();
 			this.splitContainer1.Panel1.SuspendLayout();
+			this.splitContainer1.Panel2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.dgvPlan)).BeginInit();
 			this.splitContainer1.SuspendLayout();
 			this.statusStrip1.SuspendLayout();
 			this.SuspendLayout();
@@ -57,17 +78,56 @@ namespace PlanCreator {
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuSoubor,
             this.mnuZakladna,
+            this.mnuPlan,
             this.mnuNapoveda});
 			this.menuStrip1.Name = "menuStrip1";
 			// 
 			// mnuSoubor
 			// 
 			this.mnuSoubor.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuNovy,
+            this.mnuOtevrit,
+            this.mnuImport,
+            this.mnuUlozit,
+            this.mnuUlozitJako,
+            this.toolStripSeparator4,
             this.mnuNastaveni,
             this.toolStripSeparator1,
             this.mnuKonec});
 			this.mnuSoubor.Name = "mnuSoubor";
 			resources.ApplyResources(this.mnuSoubor, "mnuSoubor");
+			// 
+			// mnuNovy
+			// 
+			this.mnuNovy.Name = "mnuNovy";
+			resources.ApplyResources(this.mnuNovy, "mnuNovy");
+			this.mnuNovy.Click += new System.EventHandler(this.mnuNovy_Click);
+			// 
+			// mnuOtevrit
+			// 
+			this.mnuOtevrit.Name = "mnuOtevrit";
+			this.mnuOtevrit.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+			resources.ApplyResources(this.mnuOtevrit, "mnuOtevrit");
+			this.mnuOtevrit.Click += new System.EventHandler(this.mnuOtevrit_Click);
+			// 
+			// mnuImport
+			// 
+			this.mnuImport.Name = "mnuImport";
+			resources.ApplyResources(this.mnuImport, "mnuImport");
+			this.mnuImport.Click += new System.EventHandler(this.mnuImport_Click);
+			// 
+			// mnuUlozit
+			// 
+			this.mnuUlozit.Name = "mnuUlozit";
+			this.mnuUlozit.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+			resources.ApplyResources(this.mnuUlozit, "mnuUlozit");
+			this.mnuUlozit.Click += new System.EventHandler(this.mnuUlozit_Click);
+			// 
+			// mnuUlozitJako
+			// 
+			this.mnuUlozitJako.Name = "mnuUlozitJako";
+			resources.ApplyResources(this.mnuUlozitJako, "mnuUlozitJako");
+			this.mnuUlozitJako.Click += new System.EventHandler(this.mnuUlozitJako_Click);
 			// 
 			// mnuNastaveni
 			// 
@@ -146,6 +206,48 @@ namespace PlanCreator {
 			resources.ApplyResources(this.mnuOdebrat, "mnuOdebrat");
 			this.mnuOdebrat.Click += new System.EventHandler(this.mnuOdebrat_Click);
 			// 
+			// mnuPlan
+			// 
+			this.mnuPlan.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuPridatSn,
+            this.mnuPridatZGP,
+            this.toolStripSeparator5,
+            this.mnuOdebratPolozku,
+            this.mnuOdebratChybne,
+            this.mnuOdebratBlok});
+			this.mnuPlan.Name = "mnuPlan";
+			resources.ApplyResources(this.mnuPlan, "mnuPlan");
+			// 
+			// mnuPridatSn
+			// 
+			this.mnuPridatSn.Name = "mnuPridatSn";
+			resources.ApplyResources(this.mnuPridatSn, "mnuPridatSn");
+			this.mnuPridatSn.Click += new System.EventHandler(this.mnuPridatSn_Click);
+			// 
+			// mnuPridatZGP
+			// 
+			this.mnuPridatZGP.Name = "mnuPridatZGP";
+			resources.ApplyResources(this.mnuPridatZGP, "mnuPridatZGP");
+			this.mnuPridatZGP.Click += new System.EventHandler(this.mnuPridatZGP_Click);
+			// 
+			// mnuOdebratPolozku
+			// 
+			this.mnuOdebratPolozku.Name = "mnuOdebratPolozku";
+			resources.ApplyResources(this.mnuOdebratPolozku, "mnuOdebratPolozku");
+			this.mnuOdebratPolozku.Click += new System.EventHandler(this.mnuOdebratPolozku_Click);
+			// 
+			// mnuOdebratChybne
+			// 
+			this.mnuOdebratChybne.Name = "mnuOdebratChybne";
+			resources.ApplyResources(this.mnuOdebratChybne, "mnuOdebratChybne");
+			this.mnuOdebratChybne.Click += new System.EventHandler(this.mnuOdebratChybne_Click);
+			// 
+			// mnuOdebratBlok
+			// 
+			this.mnuOdebratBlok.Name = "mnuOdebratBlok";
+			resources.ApplyResources(this.mnuOdebratBlok, "mnuOdebratBlok");
+			this.mnuOdebratBlok.Click += new System.EventHandler(this.mnuOdebratBlok_Click);
+			// 
 			// mnuNapoveda
 			// 
 			this.mnuNapoveda.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -170,6 +272,10 @@ namespace PlanCreator {
 			// 
 			this.splitContainer1.Panel1.Controls.Add(this.tvZakladna);
 			// 
+			// splitContainer1.Panel2
+			// 
+			this.splitContainer1.Panel2.Controls.Add(this.dgvPlan);
+			// 
 			// tvZakladna
 			// 
 			this.tvZakladna.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -182,15 +288,61 @@ namespace PlanCreator {
 			this.tvZakladna.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvZakladna_AfterSelect);
 			this.tvZakladna.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tvZakladna_MouseDown);
 			// 
+			// dgvPlan
+			// 
+			this.dgvPlan.AllowUserToAddRows = false;
+			this.dgvPlan.AllowUserToDeleteRows = false;
+			this.dgvPlan.AutoGenerateColumns = false;
+			this.dgvPlan.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colSn,
+            this.colId,
+            this.colStatus});
+			this.dgvPlan.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dgvPlan.MultiSelect = false;
+			this.dgvPlan.Name = "dgvPlan";
+			this.dgvPlan.ReadOnly = true;
+			this.dgvPlan.RowHeadersVisible = false;
+			this.dgvPlan.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+			// 
+			// colSn
+			// 
+			this.colSn.DataPropertyName = "Sn";
+			resources.ApplyResources(this.colSn, "colSn");
+			this.colSn.Name = "colSn";
+			// 
+			// colId
+			// 
+			this.colId.DataPropertyName = "Id";
+			resources.ApplyResources(this.colId, "colId");
+			this.colId.Name = "colId";
+			// 
+			// colStatus
+			// 
+			this.colStatus.DataPropertyName = "Status";
+			resources.ApplyResources(this.colStatus, "colStatus");
+			this.colStatus.Name = "colStatus";
+			// 
 			// statusStrip1
 			// 
 			this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.lblBlok});
+            this.lblBlok,
+            this.lblPlan,
+            this.pbPrubeh});
 			this.statusStrip1.Name = "statusStrip1";
 			// 
 			// lblBlok
 			// 
 			this.lblBlok.Name = "lblBlok";
+			// 
+			// lblPlan
+			// 
+			this.lblPlan.Name = "lblPlan";
+			this.lblPlan.Spring = true;
+			this.lblPlan.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// pbPrubeh
+			// 
+			this.pbPrubeh.Name = "pbPrubeh";
 			// 
 			// MainForm
 			// 
@@ -201,9 +353,12 @@ namespace PlanCreator {
 			this.Controls.Add(this.menuStrip1);
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "MainForm";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
 			this.menuStrip1.ResumeLayout(false);
 			this.menuStrip1.PerformLayout();
 			this.splitContainer1.Panel1.ResumeLayout(false);
+			this.splitContainer1.Panel2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.dgvPlan)).EndInit();
 			this.splitContainer1.ResumeLayout(false);
 			this.statusStrip1.ResumeLayout(false);
 			this.statusStrip1.PerformLayout();
@@ -216,6 +371,12 @@ namespace PlanCreator {
 
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem mnuSoubor;
+		private System.Windows.Forms.ToolStripMenuItem mnuNovy;
+		private System.Windows.Forms.ToolStripMenuItem mnuOtevrit;
+		private System.Windows.Forms.ToolStripMenuItem mnuImport;
+		private System.Windows.Forms.ToolStripMenuItem mnuUlozit;
+		private System.Windows.Forms.ToolStripMenuItem mnuUlozitJako;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.ToolStripMenuItem mnuNastaveni;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		private System.Windows.Forms.ToolStripMenuItem mnuKonec;
@@ -230,11 +391,24 @@ namespace PlanCreator {
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private System.Windows.Forms.ToolStripMenuItem mnuPriradit;
 		private System.Windows.Forms.ToolStripMenuItem mnuOdebrat;
+		private System.Windows.Forms.ToolStripMenuItem mnuPlan;
+		private System.Windows.Forms.ToolStripMenuItem mnuPridatSn;
+		private System.Windows.Forms.ToolStripMenuItem mnuPridatZGP;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+		private System.Windows.Forms.ToolStripMenuItem mnuOdebratPolozku;
+		private System.Windows.Forms.ToolStripMenuItem mnuOdebratChybne;
+		private System.Windows.Forms.ToolStripMenuItem mnuOdebratBlok;
 		private System.Windows.Forms.ToolStripMenuItem mnuNapoveda;
 		private System.Windows.Forms.ToolStripMenuItem mnuOProgramu;
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private System.Windows.Forms.TreeView tvZakladna;
+		private System.Windows.Forms.DataGridView dgvPlan;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colSn;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colId;
+		private System.Windows.Forms.DataGridViewTextBoxColumn colStatus;
 		private System.Windows.Forms.StatusStrip statusStrip1;
 		private System.Windows.Forms.ToolStripStatusLabel lblBlok;
+		private System.Windows.Forms.ToolStripStatusLabel lblPlan;
+		private System.Windows.Forms.ToolStripProgressBar pbPrubeh;
 	}
 }

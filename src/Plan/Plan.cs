@@ -112,6 +112,7 @@ namespace PlanCreator.Plan
 
         public void Save(string fileName, bool overwrite)
         {
+            if (File.Exists(fileName) && !overwrite) throw new FileIsExistsException();
             _file = new FileInfo(fileName);
             Save(overwrite);
         }
@@ -143,6 +144,7 @@ namespace PlanCreator.Plan
 
         public void Load(string fileName, bool overwrite)
         {
+            if (Changed && !overwrite) throw new ChangedException();
             _file = new FileInfo(fileName);
             Load(overwrite);
         }

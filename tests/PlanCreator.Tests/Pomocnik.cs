@@ -19,6 +19,18 @@ namespace PlanCreator.Tests {
 		}
 
 		/// <summary>
+		/// Zapíše soubor plánu s danými položkami (ser. číslo, blok, ser. číslo, blok...).
+		/// </summary>
+		public static string ZapisPlan(params object[] polozky) {
+			string soubor = Path.Combine(NovaSlozka(), "plan.pln");
+			PlanFileWriter zapis = new PlanFileWriter(soubor);
+			for (int i = 0; i < polozky.Length; i += 2)
+				zapis.Write((uint)polozky[i], (byte[])polozky[i + 1]);
+			zapis.Close();
+			return soubor;
+		}
+
+		/// <summary>
 		/// Otevře hlavní okno nad novou složkou základny.
 		/// </summary>
 		public static MainForm NoveOkno(string planFile = null) {
@@ -88,17 +100,86 @@ namespace PlanCreator.Tests {
 		}
 
 		/// <summary>
-		/// Až se otevře modální dialog, provede s ním danou akci.
+		/// Provede dané akce postupně s modálními dialogy, jak se budou otevírat.
 		/// </summary>
-		public static void PriDialogu(Action<Form> akce) {
+		public static void PriDialogu(params Action<Form>[] akce) {
+			int hotovo = 0;
+			Form posledni = null;
 			Timer casovac = new Timer { Interval = 50 };
 			casovac.Tick += (s, e) => {
 				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-				if (dialog == null) return;
-				casovac.Dispose();
-				akce(dialog);
+				if (dialog == null || dialog == posledni) return;
+				posledni = dialog;
+				if (++hotovo == akce.Length) casovac.Dispose();
+				akce[hotovo - 1](dialog);
 			};
 			casovac.Start();
+		}
+
+		/// <summary>
+		/// Odpověď na dotaz (MessageBox).
+		/// </summary>
+		public static Action<Form> Odpoved(DialogResult odpoved) {
+			return dlg => dlg.DialogResult = odpoved;
+		}
+
+		/// <summary>
+		/// Vybere soubor v dialogu pro otevření nebo uložení (jak ho kreslí Mono).
+		/// </summary>
+		public static Action<Form> Soubor(string soubor) {
+			return dlg => {
+				dlg.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = soubor;
+				dlg.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+			};
+		}
+
+		public static TreeView Strom(MainForm okno) {
+			return Prvek<TreeView>(okno, "tvZakladna");
+		}
+
+		/// <summary>
+		/// Uzel stromu na dané cestě (pořadí od 1), cestu rozbalí.
+		/// </summary>
+		public static TreeNode Uzel(MainForm okno, params int[] cesta) {
+			TreeNodeCollection uzly = Strom(okno).Nodes;
+			TreeNode uzel = null;
+			foreach (int i in cesta) {
+				uzel = uzly[i - 1];
+				uzel.Expand();
+				uzly = uzel.Nodes;
+			}
+			return uzel;
+		}
+
+		/// <summary>
+		/// Vybere uzel na dané cestě (žádný pro prázdnou) a klepne na položku menu.
+		/// </summary>
+		public static void Klepni(MainForm okno, string menu, params int[] cesta) {
+			Strom(okno).SelectedNode = cesta.Length == 0 ? null : Uzel(okno, cesta);
+			Menu(okno, menu).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Zadá ser. číslo pro vybraný blok přes dialog InputInt; vrací, zda dialog číslo přijal.
+		/// </summary>
+		public static bool ZadejCislo(MainForm okno, string menu, uint sn, params int[] cesta) {
+			bool prijato = false;
+			PriDialogu(dlg => {
+				Prvek<NumericUpDown>(dlg, "intVstup").Value = sn;
+				prijato = Prvek<Button>(dlg, "btnOK").Enabled;
+				Prvek<Button>(dlg, prijato ? "btnOK" : "btnCancel").PerformClick();
+			});
+			Klepni(okno, menu, cesta);
+			return prijato;
+		}
+
+		/// <summary>
+		/// Řádky plánu v hlavním okně jako "ser. číslo blok stav".
+		/// </summary>
+		public static string[] Radky(MainForm okno) {
+			return Prvek<DataGridView>(okno, "dgvPlan").Rows.Cast<DataGridViewRow>()
+				.Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToArray();
 		}
 	}
 }

@@ -9,15 +9,15 @@ using Xunit;
 namespace PlanCreator.Tests {
 	public class ProgramTest {
 		[Fact]
-		public void J1_StartSPlanemOtevreZakladnu() {
-			string soubor = Path.Combine(Pomocnik.NovaSlozka(), "plan.pln");
-			File.WriteAllBytes(soubor, new byte[0]);
-			Assert.Equal(true, Pomocnik.SpustProgram(Start, soubor));
+		public void J1_StartSPlanemHoUkaze() {
+			string soubor = Pomocnik.ZapisPlan(2030001u, new byte[] { 1, 1, 1, 1, 1, 1 }, 2030002u, new byte[] { 9, 9, 9, 9, 9, 9 });
+			Assert.Equal(new[] { "2030001 1-1-1-1-1-1 Ok", "2030002 9-9-9-9-9-9 EB" }, Pomocnik.SpustProgram(Start, soubor));
 		}
 
 		private static void Start(MainForm okno) {
-			string zakladna = Properties.Settings.Default.BasePath;
-			AppDomain.CurrentDomain.SetData("vysledek", File.Exists(Path.Combine(zakladna, "BPL", "1-1-1-1.BPL")));
+			Application.DoEvents();
+			AppDomain.CurrentDomain.SetData("vysledek", Pomocnik.Radky(okno));
+			Pomocnik.PriDialogu(Pomocnik.Odpoved(DialogResult.No));   // plán se při kontrole základny změnil
 		}
 
 		[Fact]

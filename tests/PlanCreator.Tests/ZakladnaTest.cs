@@ -3,31 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static PlanCreator.Tests.Pomocnik;
 
 namespace PlanCreator.Tests {
 	public class ZakladnaTest {
-		private static TreeView Strom(MainForm okno) {
-			return Pomocnik.Prvek<TreeView>(okno, "tvZakladna");
-		}
-
-		private static TreeNode Uzel(MainForm okno, params int[] cesta) {
-			TreeNodeCollection uzly = Strom(okno).Nodes;
-			TreeNode uzel = null;
-			foreach (int i in cesta) {
-				uzel = uzly[i - 1];
-				uzel.Expand();
-				uzly = uzel.Nodes;
-			}
-			return uzel;
-		}
-
 		private static string[] Texty(TreeNode uzel) {
 			return uzel.Nodes.Cast<TreeNode>().Select(u => u.Text).ToArray();
-		}
-
-		private static void Klepni(MainForm okno, string menu, params int[] cesta) {
-			Strom(okno).SelectedNode = cesta.Length == 0 ? null : Uzel(okno, cesta);
-			Pomocnik.Menu(okno, menu).PerformClick();
 		}
 
 		/// <summary>
@@ -112,26 +93,12 @@ namespace PlanCreator.Tests {
 			Assert.Equal(new byte[] { 1, 2, 2, 1, 1, 1 }, gp[2030002]);
 		}
 
-		/// <summary>
-		/// Přiřadí ser. číslo vybranému bloku přes dialog InputInt; vrací, zda dialog číslo přijal.
-		/// </summary>
-		private static bool Prirad(MainForm okno, uint sn, params int[] cesta) {
-			bool prijato = false;
-			Pomocnik.PriDialogu(dlg => {
-				Pomocnik.Prvek<NumericUpDown>(dlg, "intVstup").Value = sn;
-				prijato = Pomocnik.Prvek<Button>(dlg, "btnOK").Enabled;
-				Pomocnik.Prvek<Button>(dlg, prijato ? "btnOK" : "btnCancel").PerformClick();
-			});
-			Klepni(okno, "mnuPriradit", cesta);
-			return prijato;
-		}
-
 		[Fact]
 		public void J4_PriraditAOdebratSerioveCislo() {
 			using (MainForm okno = Pomocnik.NoveOkno()) {
-				Assert.True(Prirad(okno, 2030001, 1, 1, 1, 1, 1, 1));
-				Assert.True(Prirad(okno, 2030002, 1, 1, 1, 1, 1, 1));
-				Assert.False(Prirad(okno, 2030002, 1, 1, 1, 1, 1, 1));
+				Assert.True(ZadejCislo(okno, "mnuPriradit", 2030001, 1, 1, 1, 1, 1, 1));
+				Assert.True(ZadejCislo(okno, "mnuPriradit", 2030002, 1, 1, 1, 1, 1, 1));
+				Assert.False(ZadejCislo(okno, "mnuPriradit", 2030002, 1, 1, 1, 1, 1, 1));
 				bool vychoziPrijato = true;
 				Pomocnik.PriDialogu(dlg => {
 					vychoziPrijato = Pomocnik.Prvek<Button>(dlg, "btnOK").Enabled;
@@ -142,7 +109,7 @@ namespace PlanCreator.Tests {
 				Assert.Equal(new[] { "2030001", "2030002" }, Texty(Uzel(okno, 1, 1, 1, 1, 1, 1)));
 				Klepni(okno, "mnuOdebrat", 1, 1, 1, 1, 1, 1, 1);
 				Strom(okno).SelectedNode = Uzel(okno, 1);
-				Assert.EndsWith(": 1 serial numbers", Pomocnik.Pole<ToolStripStatusLabel>(okno, "lblBlok").Text);
+				Assert.Contains("Global plan: 1 ", Pomocnik.Pole<ToolStripStatusLabel>(okno, "lblBlok").Text);
 			}
 			using (MainForm okno = Pomocnik.OtevriOkno()) {
 				Assert.Equal(new[] { "2030002" }, Texty(Uzel(okno, 1, 1, 1, 1, 1, 1)));
