@@ -44,8 +44,7 @@ namespace PlanCreator {
 			zakladna = new TBase(cesta, true);
 			globalPlan = new GlobalPlan.GlobalPlan(Path.Combine(cesta, GLOBAL_PLAN));
 			plan.Zakladna = zakladna;
-			tvZakladna.Nodes.Clear();
-			NactiPodbloky(tvZakladna.Nodes, new Id());
+			ObnovUzly(new Id());
 			schranka = null;
 			ObnovStav();
 		}
@@ -88,15 +87,20 @@ namespace PlanCreator {
 		}
 
 		/// <summary>
+		/// Ve stromu znovu načte podbloky daného bloku (pro kořen celý strom) a ukáže je.
+		/// </summary>
+		private void ObnovUzly(Id rodic) {
+			TreeNode uzel = NajdiUzel(rodic);
+			NactiPodbloky(uzel == null ? tvZakladna.Nodes : uzel.Nodes, rodic);
+			if (uzel != null) uzel.Expand();
+		}
+
+		/// <summary>
 		/// Po úpravě základny ji předá plánu a ve stromu znovu načte podbloky daných bloků.
 		/// </summary>
 		private void PoZmeneZakladny(params Id[] rodice) {
 			plan.Zakladna = zakladna;
-			foreach (Id rodic in rodice) {
-				TreeNode uzel = NajdiUzel(rodic);
-				NactiPodbloky(uzel == null ? tvZakladna.Nodes : uzel.Nodes, rodic);
-				if (uzel != null) uzel.Expand();
-			}
+			foreach (Id rodic in rodice) ObnovUzly(rodic);
 			ObnovStav();
 		}
 
@@ -351,8 +355,7 @@ namespace PlanCreator {
 				globalPlan.Add((uint)dlg.Vstup, id.ToByteArray());
 			}
 			globalPlan.Save();
-			NactiPodbloky(tvZakladna.SelectedNode.Nodes, id);
-			tvZakladna.SelectedNode.Expand();
+			ObnovUzly(id);
 			ObnovStav();
 		}
 
