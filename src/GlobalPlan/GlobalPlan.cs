@@ -79,6 +79,7 @@ namespace PlanCreator.GlobalPlan {
 			this._length = 0;
 			this._items = null;
 			this._file = fileName;
+			this._sort = true;
 			this.Load();
 			this.Changed = false;
 		}

@@ -128,6 +128,15 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
+		public void NovyGlobalniPlanNajdeCislaPridanaNaPreskacku() {
+			GlobalPlan.GlobalPlan gp = new GlobalPlan.GlobalPlan(Path.Combine(Pomocnik.NovaSlozka(), "GlobalPlan.dat"));
+			for (uint sn = 2030012; sn > 2030000; sn--)
+				gp.Add(sn, new byte[] { 1, 1, 1, 1, 1, (byte)(sn % 10) });
+			Assert.Throws<ArgumentException>(() => gp.Add(2030012, new byte[] { 1, 1, 1, 1, 1, 1 }));
+			Assert.Equal(new byte[] { 1, 1, 1, 1, 1, 2 }, gp[2030012]);
+		}
+
+		[Fact]
 		public void SmazanimJedinehoPodblokuZustanePrvniPrazdny() {
 			TBase zakladna = new TBase(Pomocnik.NovaSlozka(), true);
 			zakladna[new Id(1, 1)] = "A";
