@@ -204,6 +204,7 @@ namespace PlanCreator.Plan
             {
                 if (_items[i].Id == indexVPoli) break;
             }
+            if (i == _length) throw new IndexOutOfRangeException();
 
             if ((_items[i].Status & fItemStatus.ES) == 0)
             {

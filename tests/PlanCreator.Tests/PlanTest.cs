@@ -107,6 +107,8 @@ namespace PlanCreator.Tests {
 				mrizka.CurrentCell = mrizka.Rows[0].Cells[0];
 				Klepni(okno, "mnuOdebratPolozku");
 				Assert.Equal(new[] { "2030008 1-1-1-1-1-1 Ok" }, Radky(okno));
+				Assert.Throws<IndexOutOfRangeException>(() => Pole<Plan.Plan>(okno, "plan").RemoveAt(99));
+				Assert.Single(Pole<Plan.Plan>(okno, "plan"));
 				PriDialogu(Soubor(ZapisPlan(2030009u, new byte[] { 9, 9, 9, 9, 9, 9 })));
 				Klepni(okno, "mnuImport");
 				Klepni(okno, "mnuOdebratChybne");
