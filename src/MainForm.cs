@@ -345,6 +345,7 @@ namespace PlanCreator {
 					hodnota.PropertyValue = hodnota.PropertyValue;
 				Properties.Settings.Default.Save();
 				if (vysledek == DialogResult.OK) OtevriZakladnu();
+				else if (vysledek == DialogResult.Retry) MessageBox.Show(this, texty.GetString("mesRestartovat"), Text);
 			}
 		}
 

@@ -67,31 +67,31 @@ namespace PlanCreator {
 
             if (Properties.Settings.Default.PlanPath != PlanDirectory.Value) {
                 Properties.Settings.Default.PlanPath = PlanDirectory.Value;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if (Properties.Settings.Default.NameU6 != txbNameU6.Text) {
                 Properties.Settings.Default.NameU6 = txbNameU6.Text;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if (Properties.Settings.Default.NameU5 != txbNameU5.Text) {
                 Properties.Settings.Default.NameU5 = txbNameU5.Text;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if (Properties.Settings.Default.NameU4 != txbNameU4.Text) {
                 Properties.Settings.Default.NameU4 = txbNameU4.Text;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if (Properties.Settings.Default.NameU3 != txbNameU3.Text) {
                 Properties.Settings.Default.NameU3 = txbNameU3.Text;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if (Properties.Settings.Default.NameU2 != txbNameU2.Text) {
                 Properties.Settings.Default.NameU2 = txbNameU2.Text;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if (Properties.Settings.Default.NameU1 != txbNameU1.Text) {
                 Properties.Settings.Default.NameU1 = txbNameU1.Text;
-                DialogResult = DialogResult.None;   //Do nového správného otevření se musí ještě restartovat aplikace
+                DialogResult = DialogResult.Retry;  //Do nového správného otevření se musí ještě restartovat aplikace
             }
             if(Properties.Settings.Default.BasePath != BaseDirectory.Value) {
                 Properties.Settings.Default.BasePath = BaseDirectory.Value;

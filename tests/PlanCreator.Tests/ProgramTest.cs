@@ -62,6 +62,23 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
+		public void J7_ZmenaSlozkyPlanuChceRestart() {
+			bool restart = false;
+			using (MainForm okno = Pomocnik.NoveOkno()) {
+				Pomocnik.PriDialogu(dlg => {
+					Pomocnik.Prvek<UserControls.DirectoryTextBoxWithButton>(dlg, "PlanDirectory").Value = Pomocnik.NovaSlozka();
+					Pomocnik.Prvek<Button>(dlg, "btnOk").PerformClick();
+				}, dlg => {
+					restart = true;
+					dlg.Close();
+				});
+				Pomocnik.Menu(okno, "mnuNastaveni").PerformClick();
+			}
+			Assert.True(restart);
+			SmazUlozeneNastaveni();
+		}
+
+		[Fact]
 		public void J8_OProgramuUkazeProduktAVerzi() {
 			Assert.Equal("PlanCreator version " + typeof(MainForm).Assembly.GetName().Version, Pomocnik.SpustProgram(OProgramu));
 		}
