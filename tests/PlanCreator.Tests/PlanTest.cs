@@ -15,7 +15,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J5_UlozitNovyOtevritAImportovat() {
+		public void UlozitNovyOtevritAImportovat() {
 			string soubor = Path.Combine(NovaSlozka(), "a.pln");
 			string druhy = ZapisPlan(2030002u, Blok, 2030009u, new byte[] { 9, 9, 9, 9, 9, 9 });
 			using (MainForm okno = NoveOkno()) {
@@ -41,7 +41,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J5_UlozitJakoNaExistujiciSouborSeZepta() {
+		public void UlozitJakoNaExistujiciSouborSeZepta() {
 			string soubor = Path.Combine(NovaSlozka(), "a.pln");
 			string cizi = ZapisPlan();
 			using (MainForm okno = NoveOkno()) {
@@ -61,7 +61,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J5_NeulozeneZmenySeNabidnouKUlozeni() {
+		public void NeulozeneZmenySeNabidnouKUlozeni() {
 			string soubor = Path.Combine(NovaSlozka(), "a.pln");
 			string jiny = ZapisPlan(2030005u, Blok);
 			using (MainForm okno = NoveOkno()) {
@@ -87,7 +87,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J6_PridatAOdebratPolozky() {
+		public void PridatAOdebratPolozky() {
 			string slozka = NovaSlozka();
 			TBase zakladna = new TBase(slozka, true);
 			zakladna.Add("B", new Id(1, 1, 1, 1, 1, 2));

@@ -9,7 +9,7 @@ using Xunit;
 namespace PlanCreator.Tests {
 	public class ProgramTest {
 		[Fact]
-		public void J1_StartSPlanemHoUkaze() {
+		public void StartSPlanemHoUkaze() {
 			string soubor = Pomocnik.ZapisPlan(2030001u, new byte[] { 1, 1, 1, 1, 1, 1 }, 2030002u, new byte[] { 9, 9, 9, 9, 9, 9 });
 			Assert.Equal(new[] { "2030001 1-1-1-1-1-1 Ok", "2030002 9-9-9-9-9-9 EB" }, Pomocnik.SpustProgram(Start, soubor));
 		}
@@ -21,7 +21,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J7_NastaveniNovaZakladnaSeOtevreAVydrzi() {
+		public void NastaveniNovaZakladnaSeOtevreAVydrzi() {
 			string novaZakladna = Pomocnik.NovaSlozka();
 			SmazUlozeneNastaveni();
 			using (MainForm okno = Pomocnik.NoveOkno()) {
@@ -49,7 +49,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J7_StornoNicNemeni() {
+		public void StornoNicNemeni() {
 			using (MainForm okno = Pomocnik.NoveOkno()) {
 				string zakladna = Properties.Settings.Default.BasePath;
 				Pomocnik.PriDialogu(dlg => {
@@ -62,7 +62,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J7_ZmenaSlozkyPlanuChceRestart() {
+		public void ZmenaSlozkyPlanuChceRestart() {
 			bool restart = false;
 			using (MainForm okno = Pomocnik.NoveOkno()) {
 				Pomocnik.PriDialogu(dlg => {
@@ -79,7 +79,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J8_OProgramuUkazeProduktAVerzi() {
+		public void OProgramuUkazeProduktAVerzi() {
 			Assert.Equal("PlanCreator version " + typeof(MainForm).Assembly.GetName().Version, Pomocnik.SpustProgram(OProgramu));
 		}
 
@@ -93,7 +93,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J9_ChybaVCestineDleKultury() {
+		public void ChybaVCestineDleKultury() {
 			CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
 			string titulek = null;
 			Pomocnik.PriDialogu(dlg => { titulek = dlg.Text; dlg.Close(); });

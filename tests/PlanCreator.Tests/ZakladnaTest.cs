@@ -21,7 +21,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J2_StromUkazeBlokyANazvyUrovni() {
+		public void StromUkazeBlokyANazvyUrovni() {
 			string slozka = Pomocnik.NovaSlozka();
 			TBase zakladna = new TBase(slozka, true);
 			zakladna[new Id(1)] = "Sklad";
@@ -37,7 +37,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J3_PridatPrejmenovatASmazatBlok() {
+		public void PridatPrejmenovatASmazatBlok() {
 			using (MainForm okno = Pomocnik.NoveOkno()) {
 				PridejBlok(okno, "A");
 				PridejBlok(okno, "B");
@@ -62,7 +62,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J3_KopirovatAVyjmoutBlok() {
+		public void KopirovatAVyjmoutBlok() {
 			string slozka = Pomocnik.NovaSlozka();
 			TBase zakladna = new TBase(slozka, true);
 			zakladna[new Id(1)] = "A";
@@ -94,7 +94,7 @@ namespace PlanCreator.Tests {
 		}
 
 		[Fact]
-		public void J4_PriraditAOdebratSerioveCislo() {
+		public void PriraditAOdebratSerioveCislo() {
 			using (MainForm okno = Pomocnik.NoveOkno()) {
 				Assert.True(ZadejCislo(okno, "mnuPriradit", 2030001, 1, 1, 1, 1, 1, 1));
 				Assert.True(ZadejCislo(okno, "mnuPriradit", 2030002, 1, 1, 1, 1, 1, 1));
