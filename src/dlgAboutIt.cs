@@ -11,7 +11,6 @@ namespace PlanCreator {
 		}
 
 		private void AboutIt_Load(object sender, EventArgs e) {
-			string _appversion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			FileVersionInfo _executable = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location);
 			ResourceManager resman = new ResourceManager(typeof(dlgAboutIt));
 			lblProduct.Text = _executable.ProductName;
