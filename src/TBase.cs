@@ -32,30 +32,26 @@ namespace PlanCreator {
                 if (create) Directory.CreateDirectory(_dirPath);
                 else throw new DirectoryNotFoundException();
             }
-            string path = Path.Combine(_dirPath, "BPH");
-            string path1 = Path.Combine(_dirPath, "BPL");
-            if (!Directory.Exists(path) || !Directory.Exists(path1)) {
+            string pathBPH = Path.Combine(_dirPath, "BPH");
+            string pathBPL = Path.Combine(_dirPath, "BPL");
+            if (!Directory.Exists(pathBPH) || !Directory.Exists(pathBPL)) {
                 if (create) {
-                    Directory.CreateDirectory(Path.Combine(_dirPath, "BPH"));
-                    Directory.CreateDirectory(Path.Combine(_dirPath, "BPL"));
+                    Directory.CreateDirectory(pathBPH);
+                    Directory.CreateDirectory(pathBPL);
                 } else throw new DirectoryNotFoundException();
             }
 
             _files = new Dictionary<Id, bpFile>();
-            DirectoryInfo dirInfo = new DirectoryInfo(path);
+            DirectoryInfo dirInfo = new DirectoryInfo(pathBPH);
             foreach (FileInfo file in dirInfo.GetFiles("*.BPH")) {
                 string name = Path.GetFileNameWithoutExtension(file.FullName);
-                Id Id = new Id(name);
-                bpFile bpFile = new bpFile(file.FullName);
-                _files.Add(Id, bpFile);
+                _files.Add(new Id(name), new bpFile(file.FullName));
             }
 
-            dirInfo = new DirectoryInfo(path1);
+            dirInfo = new DirectoryInfo(pathBPL);
             foreach (FileInfo file in dirInfo.GetFiles("*.BPL")) {
                 string name = Path.GetFileNameWithoutExtension(file.FullName);
-                Id Id = new Id(name);
-                bpFile bpFile = new bpFile(file.FullName);
-                _files.Add(Id, bpFile);
+                _files.Add(new Id(name), new bpFile(file.FullName));
             }
 
             if (_files.Count == 0) Add("", new Id(1, 1, 1, 1, 1, 1));
