@@ -15,8 +15,7 @@ namespace PlanCreator.Plan
             if (other is Item)
             {
                 Item b = (Item)other;
-                int result = 0;
-                result = this.Sn.CompareTo(b.Sn);
+                int result = this.Sn.CompareTo(b.Sn);
                 if (result == 0) //stejna cisla - platne polozky pujdou pred neplatne
                 {
                     if (((this.Status & fItemStatus.Ok) > 0) && ((b.Status & fItemStatus.Ok) == 0)) result = -1;
