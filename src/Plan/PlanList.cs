@@ -8,7 +8,7 @@ namespace PlanCreator.Plan
         private const int CAPACITY_INCR = 500;
         private Item[] _items;
         private int _length;
-        private int _capacity = 500;
+        private int _capacity = CAPACITY_INCR;
         private int _id;
 
         public int Length { get { return _length; } }
