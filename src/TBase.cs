@@ -129,7 +129,7 @@ namespace PlanCreator {
         }
 
         public void Delete(Id idx) {
-            if (idx.Uroven != 1 && idx.Uroven != 4) {       //Pokako to jsou soubory uvnitř daného pevnýhc souborů, jsou jedinné co se maže   
+            if (idx.Uroven != 1 && idx.Uroven != 4) {       //Pokud to jsou položky uvnitř daného pevného souboru, jsou jediné, co se maže   
                 _files[idx.ToFileId()].Delete(idx);
                 _files[idx.ToFileId()].Clear();
             }
@@ -148,17 +148,17 @@ namespace PlanCreator {
                     _files.Remove(key);
                 }
             }
-            PrejmenujSoubory(idx);  //Soubory, které jsou roztříděné režím názvu jsou přejmenované aby tam i nadále nezůstávaly mezery
+            PrejmenujSoubory(idx);  //Soubory, které jsou roztříděné podle názvu, jsou přejmenované, aby tam i nadále nezůstávaly mezery
         }
 
         /// <summary>
-        /// Přejmenuje soubory, které patří do stejného bloku jako smazaný aby se ntaz jejich dekadikcké označení nekrylo s aktuálním
+        /// Přejmenuje soubory, které patří do stejného bloku jako smazaný aby se teď jejich dekadické označení nekrylo s aktuálním
         /// </summary>
         /// <param name="smazanyIdx">Smazaný identifikátor ze souboru</param>
-        private void PrejmenujSoubory(Id smazanyIdx) {      //Soubory co se mohou mażaz jsou jsou uz ve správné složce pro čtení a ntaz foldery necháme nevyužité
+        private void PrejmenujSoubory(Id smazanyIdx) {      //Soubory, co se mohou mazat, jsou už ve správné složce pro čtení a teď složky necháme nevyužité
             string pathBPL = Path.Combine(_dirPath, "BPL");
             string pathBPH = Path.Combine(_dirPath, "BPH");
-            //Je nutney setřídit vyhovující soubory aby se nepůvaly na špatná jména
+            //Je nutné setřídit vyhovující soubory, aby se nepřesouvaly na špatná jména
             Id[] souboryAktualizace;
             if (smazanyIdx.Uroven > 1) {
                 souboryAktualizace = _files.Keys

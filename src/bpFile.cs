@@ -102,7 +102,7 @@ namespace PlanCreator {
 				}
 			}
 
-			// Přebarvení referencí
+			// Přesměrování reference
 			_items = _poleNew;
 		}
 
@@ -183,14 +183,14 @@ namespace PlanCreator {
 				throw new System.ArgumentOutOfRangeException();
 			switch (idx.Uroven) {
 				case 6:
-					_retVal[1] = idx[5]; // Ultima ordinem
+					_retVal[1] = idx[5]; // Poslední položka
 					_retVal[0] = idx[4]; // 5. položka
 					goto case 1;
 				case 5:
 					_retVal[0] = idx[4]; // 5. položka, ty informace si přebírá _items[_n,0]
 					goto case 1;
 				case 3:
-					_retVal[1] = idx[2];  // Ultima ordinem
+					_retVal[1] = idx[2];  // Poslední položka
 					_retVal[0] = idx[1];  // 2. položka, ty informace si přebírá _items[_n,0]
 					goto case 1;
 				case 2:
@@ -205,7 +205,7 @@ namespace PlanCreator {
 		}
 		
 		/// <summary>
-		/// Konstruktor kontroluje, zda soubor eistuje, případně vytvoří nový plán
+		/// Konstruktor kontroluje, zda soubor existuje, případně vytvoří nový plán
 		/// </summary>
 		public bpFile(string fName) {
 			_fname = fName;
