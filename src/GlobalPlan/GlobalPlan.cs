@@ -504,17 +504,17 @@ namespace PlanCreator.GlobalPlan {
 		/// <param name="baseIdNa"></param>
 		public void Move(byte[] baseIdCo, byte[] baseIdNa) {
 			for (int _i = 0; _i < _length; _i++) {
-				bool _hw = false; // hledaný
+				bool _jiny = false; // jiný než hledaný
 				for (int _i2 = 0; _i2 < baseIdCo.Length; _i2++) {
 					if (_items[_i].BaseId[_i2] != baseIdCo[_i2]) {
 						if (_i2 == baseIdCo.Length - 1 && _items[_i].BaseId[_i2] > baseIdCo[_i2]) {
 							_items[_i].BaseId[_i2]--;
 						}
-						_hw = true;
+						_jiny = true;
 						break;
 					}
 				}
-				if (_hw == false) {
+				if (_jiny == false) {
 					for (int _i3 = 0; _i3 < baseIdNa.Length; _i3++) {
 						_items[_i].BaseId[_i3] = baseIdNa[_i3];
 					}
@@ -541,16 +541,16 @@ namespace PlanCreator.GlobalPlan {
 				}
 				return new Item(0, null);
 			}
-			int _psu = begin + ((end - begin) / 2); // probihajici
+			int _stred = begin + ((end - begin) / 2);
 
-			if (cislo < _items[_psu].Sn) {
-				return SearchItem(cislo, begin, _psu - 1);
+			if (cislo < _items[_stred].Sn) {
+				return SearchItem(cislo, begin, _stred - 1);
 			}
-			else if (cislo > _items[_psu].Sn) {
-				return SearchItem(cislo, _psu + 1, end);
+			else if (cislo > _items[_stred].Sn) {
+				return SearchItem(cislo, _stred + 1, end);
 			}
 			else {
-				return _items[_psu];
+				return _items[_stred];
 			}
 		}
 		#endregion
