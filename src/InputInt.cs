@@ -12,7 +12,7 @@ namespace PlanCreator {
 			_pl = pl;
 		}
 
-		private void DefaultButtonForm_Load(object sender, EventArgs e) {
+		private void InputInt_Load(object sender, EventArgs e) {
 			intVstup_ValueChanged(intVstup, e);   // i výchozí číslo už může být v plánu
 			intVstup.Focus();
 		}

@@ -95,7 +95,7 @@ namespace PlanCreator {
 			this.Name = "InputInt";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
-			this.Load += new System.EventHandler(this.DefaultButtonForm_Load);
+			this.Load += new System.EventHandler(this.InputInt_Load);
 			((System.ComponentModel.ISupportInitialize)(this.intVstup)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.Err)).EndInit();
 			this.ResumeLayout(false);
